@@ -85,7 +85,7 @@ public class HudDistance : MonoBehaviour
 		for (int i = 0; i < mTextMeshes.Length; i++) 
 		{
 			// Reverse the value
-			tResult = tString[(kCount - 1) - i].ToString();
+			tResult = tString[(tString.Length - 1) - i].ToString();
 
 			// Commit rebuilds the mesh, so it is skipped when the digit is unchanged.
 			if (mTextMeshes[i].text != tResult)

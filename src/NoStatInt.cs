@@ -1,0 +1,7 @@
+// A whole-number stat.
+public class NoStatInt
+{
+	public int value { get; private set; }
+
+	public void SetStat(int inValue) { value = inValue; }
+}
