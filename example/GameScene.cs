@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 
@@ -10,6 +11,8 @@ public class GameScene
 	//--------------------------------------------------------------------------------
 	//	Member Data
 	//--------------------------------------------------------------------------------
+
+	private const float kFrameTime = 1 / 60f;
 
 	// The achievement ids that GameAchievements looks up, each ending in the score it needs
 	private const string kAchievementPrefix = "babylava.";
@@ -130,6 +133,14 @@ public class GameScene
 	//	Public Interface
 	//--------------------------------------------------------------------------------
 
+	// Plays frames of 1/60 s
+	public static void Frames(int inCount)
+	{
+		for (int i = 0; i < inCount; i++) { Engine.Step(kFrameTime); }
+	}
+
+	//--------------------------------------------------------------------------------
+
 	// Moves the Player and tells the game, as the Player's movement code would
 	public void MovePlayer(float inX, float inY)
 	{
@@ -148,6 +159,19 @@ public class GameScene
 			tDigits = mOdometer.transform.GetChild(i).FindChild("Text").GetComponent<tk2dTextMesh>().text + tDigits;
 		}
 		return tDigits;
+	}
+
+	//--------------------------------------------------------------------------------
+
+	// The multiplier badges that show, e.g. "x3"
+	public string ShownBadges()
+	{
+		List<string> tShown = new List<string>();
+		foreach (Renderer tBadge in mBadges)
+		{
+			if (tBadge.enabled) { tShown.Add(tBadge.name); }
+		}
+		return string.Join(",", tShown.ToArray());
 	}
 
 	//--------------------------------------------------------------------------------

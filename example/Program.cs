@@ -4,8 +4,6 @@ using UnityEngine;
 // it, stepping frames of 1/60 s, and prints what shows after each step.
 public static class Program
 {
-	private const float kFrameTime = 1 / 60f;
-
 	private static GameScene sScene;
 	private static bool sIsGameOver;
 
@@ -39,7 +37,7 @@ public static class Program
 
 		sScene.mGame.FireAddPoints(50);
 		Show("50 points gained");
-		Frames(70);
+		GameScene.Frames(70);
 		sScene.mGame.FireAddPoints(-20);
 		Show("20 points lost");
 
@@ -50,9 +48,9 @@ public static class Program
 
 		sScene.mGame.FireCameraShake();
 		sScene.mGame.FireGuiCameraShake();
-		Frames(10);
+		GameScene.Frames(10);
 		Show("camera and GUI shake, 10 frames in");
-		Frames(60);
+		GameScene.Frames(60);
 		Show("70 frames later");
 
 		sScene.mHud.FireShowMessage("Watch out!");
@@ -60,7 +58,7 @@ public static class Program
 
 		sScene.mPlayer.FireBrake();
 		Show("brake");
-		while (sIsGameOver == false) { Frames(1); }
+		while (sIsGameOver == false) { GameScene.Frames(1); }
 		Show("game over");
 	}
 
@@ -68,13 +66,8 @@ public static class Program
 
 	private static void Frame(float inX, float inY)
 	{
-		Frames(1);
+		GameScene.Frames(1);
 		sScene.MovePlayer(inX, inY);
-	}
-
-	private static void Frames(int inCount)
-	{
-		for (int i = 0; i < inCount; i++) { Engine.Step(kFrameTime); }
 	}
 
 	//--------------------------------------------------------------------------------
@@ -90,11 +83,7 @@ public static class Program
 		sScene.mGame.RequestDistance(ref tDistance);
 		NoStatInt tDeaths = null;
 		sScene.mStats.RequestIntStat("Deaths", ref tDeaths);
-		string tBadge = "none";
-		for (int i = 0; i < sScene.mBadges.Length; i++)
-		{
-			if (sScene.mBadges[i].enabled) { tBadge = "x" + (i + 2); }
-		}
+		string tBadge = sScene.ShownBadges();
 
 		Debug.Log("== " + inStep);
 		Debug.Log(string.Format("   odometer {0} ({1}) | fuel {2} ({3}) | bonus fuel {4} ({5}) | greeting {6}",
@@ -103,7 +92,7 @@ public static class Program
 			sScene.mBonusFuelMeter.dimensions.y, Shown(sScene.mBonusFuel.activeSelf && sScene.mBonusFuelMeter.renderer.enabled),
 			Shown(sScene.mGreeting.activeSelf)));
 		Debug.Log(string.Format("   message {0} | badge {1} | power-up {2}",
-			sScene.mMessage.gameObject.activeSelf ? "\"" + sScene.mMessage.text + "\"" : "none", tBadge, Shown(sScene.mPowerUp.activeSelf)));
+			sScene.mMessage.gameObject.activeSelf ? "\"" + sScene.mMessage.text + "\"" : "none", tBadge == "" ? "none" : tBadge, Shown(sScene.mPowerUp.activeSelf)));
 		Debug.Log(string.Format("   camera {0} size {1:0.00} bounds {2}-{3} shake {4} | GUI camera {5}",
 			sScene.mGameCamera.transform.position, sScene.mCamera.orthographicSize, tLowerLeft, tUpperRight,
 			sScene.mCamera.transform.localPosition, sScene.mGuiCamera.position));

@@ -75,14 +75,14 @@ public class JobTests
 
 		// 6 frames of the 30 that a shake of 0.5 s lasts
 		tScene.mGame.FireCameraShake();
-		Session.Frames(5);
+		GameScene.Frames(5);
 		Assert.Equal(Mathfx.Bounce(0.2f) * 0.25f, tCamera.localPosition.x, 4);
 
-		Session.Frames(20);
+		GameScene.Frames(20);
 		tScene.mGame.FireCameraShake();
-		Session.Frames(20);
+		GameScene.Frames(20);
 		Assert.NotEqual(0, tCamera.localPosition.x);
-		Session.Frames(12);
+		GameScene.Frames(12);
 		Assert.Equal(0, tCamera.localPosition.x);
 		Assert.Equal(0, tCamera.localPosition.y);
 	}
@@ -93,10 +93,10 @@ public class JobTests
 		GameScene tScene = Session.Load();
 
 		tScene.mGame.FireGuiCameraShake();
-		Session.Frames(5);
+		GameScene.Frames(5);
 		Assert.Equal(Mathfx.Bounce(0.2f) * 0.1f, tScene.mGuiCamera.localPosition.y, 4);
 
-		Session.Frames(30);
+		GameScene.Frames(30);
 		Assert.Equal(new Vector3(0, 0, -10), tScene.mGuiCamera.position);
 	}
 
@@ -172,9 +172,9 @@ public class JobTests
 		tScene.mGame.HandleGameOver += () => tGameOvers++;
 
 		tScene.mPlayer.FireBrake();
-		Session.Frames(170);
+		GameScene.Frames(170);
 		Assert.Equal(0, tGameOvers);
-		Session.Frames(15);
+		GameScene.Frames(15);
 		Assert.Equal(1, tGameOvers);
 	}
 
@@ -282,7 +282,7 @@ public class JobTests
 		Assert.Equal("-10", tScene.mMessage.text);
 		Assert.True(tScene.mMessage.gameObject.activeSelf);
 
-		Session.Frames(62);
+		GameScene.Frames(62);
 		Assert.False(tScene.mMessage.gameObject.activeSelf);
 	}
 
@@ -293,14 +293,14 @@ public class JobTests
 
 		tScene.mGame.FireMultiplierHit();
 		tScene.mGame.FireMultiplierHit();
-		Assert.Equal("x3", Badges(tScene));
+		Assert.Equal("x3", tScene.ShownBadges());
 
 		tScene.mHud.FirePauseStart();
-		Assert.Equal("", Badges(tScene));
+		Assert.Equal("", tScene.ShownBadges());
 		tScene.mHud.FirePauseEnd();
-		Assert.Equal("x3", Badges(tScene));
+		Assert.Equal("x3", tScene.ShownBadges());
 		tScene.mGame.FireGameOver();
-		Assert.Equal("", Badges(tScene));
+		Assert.Equal("", tScene.ShownBadges());
 	}
 
 	[Fact]
@@ -312,19 +312,13 @@ public class JobTests
 		Assert.True(tScene.mPowerUp.activeSelf);
 		Assert.Contains("played Multiplier", tLog);
 
-		Session.Frames(55);
+		GameScene.Frames(55);
 		Assert.True(tScene.mPowerUp.activeSelf);
-		Session.Frames(6);
+		GameScene.Frames(6);
 		Assert.False(tScene.mPowerUp.activeSelf);
 	}
 
 	//--------------------------------------------------------------------------------
-
-	// The badges that show, e.g. "x3"
-	public static string Badges(GameScene inScene)
-	{
-		return string.Join(",", inScene.mBadges.Where(inBadge => inBadge.enabled).Select(inBadge => inBadge.name));
-	}
 
 	private static void AssertMeter(GameScene inScene, GameObject inMeter, tk2dSlicedSprite inSprite, Action<float> inFireFuel)
 	{

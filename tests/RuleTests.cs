@@ -125,13 +125,13 @@ public class RuleTests
 		GameScene tScene = Session.Load();
 
 		tScene.mHud.FireShowMessage("A");
-		Session.Frames(30);
+		GameScene.Frames(30);
 		tScene.mHud.FireShowMessage("B");
 		Assert.Equal("B", tScene.mMessage.text);
 
-		Session.Frames(25);
+		GameScene.Frames(25);
 		Assert.True(tScene.mMessage.gameObject.activeSelf);
-		Session.Frames(7);
+		GameScene.Frames(7);
 		Assert.False(tScene.mMessage.gameObject.activeSelf);
 	}
 
@@ -142,9 +142,9 @@ public class RuleTests
 
 		tScene.mGame.FireMultiplierHit();
 		tScene.mGame.FireMultiplierStart(10);
-		Assert.Equal("x2", JobTests.Badges(tScene));
+		Assert.Equal("x2", tScene.ShownBadges());
 
 		tScene.mGame.FireMultiplierStart(1);
-		Assert.Equal("", JobTests.Badges(tScene));
+		Assert.Equal("", tScene.ShownBadges());
 	}
 }

@@ -6,20 +6,15 @@ using Xunit;
 // The tests share the engine's scene and Game.sInstance, so they run one at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Loads the example's scene and steps frames, as the example does
+// Loads the example's scene and plays its first frame, as a running game would
 public static class Session
 {
 	public static GameScene Load()
 	{
 		GameScene tScene = new GameScene();
 		Engine.Load();
-		Frames(1);
+		GameScene.Frames(1);
 		return tScene;
-	}
-
-	public static void Frames(int inCount)
-	{
-		for (int i = 0; i < inCount; i++) { Engine.Step(1 / 60f); }
 	}
 
 	// What the action wrote to the log
