@@ -19,7 +19,7 @@ public class GameAchievements : MonoBehaviour
 		// Cache Achievements
 		mAchievements = new List<NoAchievement>();
 		// The order here must run from lowest to highest score, because OnGameOver stops at the
-		// first achievement that is not yet achieved.
+		// first achievement that is not yet achieved and whose score was not beaten.
 		mAchievements.Add(transform.FindChild("Achievements/babylava.100").GetComponent<NoAchievement>());
 		mAchievements.Add(transform.FindChild("Achievements/babylava.250").GetComponent<NoAchievement>());
 		mAchievements.Add(transform.FindChild("Achievements/babylava.500").GetComponent<NoAchievement>());
@@ -74,14 +74,15 @@ public class GameAchievements : MonoBehaviour
 				// does not earn the 100 achievement.
 				if (tScore > tAchievement.mScore)
 				{
-					// Reports 100 percent complete; at most one achievement is reported per game
-					// over.
+					// Reports 100 percent complete
 					mAchievements[i].Report(100.0);
 				}
-
-				// The achievements are sorted by score from lowest to highest.  
-				// So if this one wasn't achieved, none of the others will either.
-				break;
+				else
+				{
+					// The achievements are sorted by score from lowest to highest.  
+					// So if this one wasn't achieved, none of the others will either.
+					break;
+				}
 			}
 		}
 

@@ -54,6 +54,6 @@ public class GameMetrics : MonoBehaviour
 		tParams.Add("Score", NoMetrics.GetStringValueRange(tScore, 1000));
 
 		// Log event
-		NoMetrics.LogEventWithParameters("Game", tParams, true);
+		NoMetrics.LogEventWithParameters("Game", tParams, false);
 	}
 }

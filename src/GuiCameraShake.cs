@@ -23,9 +23,7 @@ public class GuiCameraShake : MonoBehaviour
 	void Start()
 	{
 		Game.sInstance.HandleGuiCameraShake += OnGuiCameraShake;
-		// The start position is world space but is applied as localPosition, so it matches only
-		// when the parent sits at the origin.
-		mStartPos = transform.position;
+		mStartPos = transform.localPosition;
 		mTransform = transform;
 	}
 

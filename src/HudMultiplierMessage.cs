@@ -34,7 +34,8 @@ public class HudMultiplierMessage : MonoBehaviour
 	// Starts the message
 	void OnMultiplierStart(int inInt)
 	{
-		// Fires on every multiplier change; overlapping coroutines can hide the message early.
+		// Fires on every multiplier change; a change during the message shows it for mDelay again.
+		StopAllCoroutines();
 		StartCoroutine(TurnOff());
 		NoSoundManager.sInstance.Play("Multiplier");
 	}

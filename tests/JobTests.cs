@@ -179,7 +179,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void GameOverReportsTheFirstAchievementEarned()
+	public void GameOverReportsTheAchievementsEarned()
 	{
 		GameScene tScene = Session.Load();
 
@@ -188,10 +188,11 @@ public class JobTests
 		tScene.mGame.FireAddPoints(240);
 		string tLog = Session.Log(tScene.mGame.FireGameOver);
 
-		// A score of 300 is above 250 too, but one achievement is reported a game over
+		// A score of 300 is above 100 and 250, not 500
 		Assert.Contains("reported babylava.100 at 100%", tLog);
-		Assert.True(tScene.mAchievements[0].isAchieved);
-		Assert.False(tScene.mAchievements[1].isAchieved);
+		Assert.Contains("reported babylava.250 at 100%", tLog);
+		Assert.True(tScene.mAchievements[1].isAchieved);
+		Assert.False(tScene.mAchievements[2].isAchieved);
 	}
 
 	[Fact]
@@ -211,7 +212,7 @@ public class JobTests
 		Assert.Equal(new[] {
 			"Metrics: timed event Game",
 			"Metrics: end of timed event Game",
-			"Metrics: timed event Game Points=1000-1999 Distance=0-999 Score=2000-2999" }, tMetrics);
+			"Metrics: event Game Points=1000-1999 Distance=0-999 Score=2000-2999" }, tMetrics);
 	}
 
 	[Fact]

@@ -59,12 +59,14 @@ namespace UnityEngine
 		internal static void Register(Component inComponent) { sComponents.Add(inComponent); }
 
 		// Runs the routine to its first yield at once, as Unity does
-		internal static Coroutine StartCoroutine(IEnumerator inRoutine)
+		internal static Coroutine StartCoroutine(MonoBehaviour inOwner, IEnumerator inRoutine)
 		{
-			Coroutine tCoroutine = new Coroutine(inRoutine);
+			Coroutine tCoroutine = new Coroutine(inOwner, inRoutine);
 			if (tCoroutine.Step(sTime)) { sCoroutines.Add(tCoroutine); }
 			return tCoroutine;
 		}
+
+		internal static void StopCoroutines(MonoBehaviour inOwner) { sCoroutines.RemoveAll(inCoroutine => inCoroutine.mOwner == inOwner); }
 
 		private static void SendMessage(Component inComponent, string inMessage)
 		{
