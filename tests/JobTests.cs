@@ -191,6 +191,7 @@ public class JobTests
 		// A score of 300 is above 100 and 250, not 500
 		Assert.Contains("reported babylava.100 at 100%", tLog);
 		Assert.Contains("reported babylava.250 at 100%", tLog);
+		Assert.True(tScene.mAchievements[0].isAchieved);
 		Assert.True(tScene.mAchievements[1].isAchieved);
 		Assert.False(tScene.mAchievements[2].isAchieved);
 	}
