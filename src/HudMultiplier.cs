@@ -21,7 +21,7 @@ public class HudMultiplier : MonoBehaviour
 	void Awake()
 	{
 		mRenderers = new Renderer[8];
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < mRenderers.Length; i++)
 		{
 			// Children "x2" through "x9" map to indices 0 through 7.
 			mRenderers[i] = transform.FindChild("x" + (i + 2).ToString()).renderer;
