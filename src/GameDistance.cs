@@ -39,8 +39,7 @@ public class GameDistance : MonoBehaviour
 	{
 		// Request Player
 		Player tPlayer = null;
-		Game tGame = GetComponent<Game>();
-		tGame.RequestPlayer(ref tPlayer);
+		mGame.RequestPlayer(ref tPlayer);
 
 		// Listen to Player events
 		tPlayer.HandlePositionChanged += OnPositionChanged;
