@@ -77,7 +77,6 @@ public class GuiCameraShake : MonoBehaviour
 		mIsShaking = false;
 		
 		// Reset the position
-		tPos = mStartPos;
-		mTransform.localPosition = tPos;
+		mTransform.localPosition = mStartPos;
 	}
 }
