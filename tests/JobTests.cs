@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md.  The scene's camera has aspect 1.5, so the zoom sizes run
+// One test for each job of the scripts.  The scene's camera has aspect 1.5, so the zoom sizes run
 // from 5/3 to 10/3 and the zoom heights from 35/12 to 35/6.
 public class JobTests
 {
